@@ -77,6 +77,11 @@ namespace msclr.interop
 	{
 		private unsafe sbyte* _ptr;
 
+		public unsafe NativeBuffer(sbyte* ptr)
+		{
+			_ptr = ptr;
+		}
+
 		private unsafe void Destroy()
 		{
 			sbyte* ptr = _ptr;
