@@ -1,6 +1,9 @@
 namespace FreeVideoCutter
 {
     public delegate void DelegateString(string value);
+    /// <summary>
+    /// Handlers receive a value on the MaxValue scale, not a pixel position.
+    /// </summary>
     public delegate void DelegateValueChange(long value);
 
     /// <summary>

@@ -6,11 +6,6 @@ using System.Windows.Forms;
 
 namespace FreeVideoCutter
 {
-    /// <summary>
-    /// Handlers receive a value on the MaxValue scale, not a pixel position.
-    /// </summary>
-    public delegate void DelegateValueChange(long value);
-
     public partial class DoubleTrackBar : UserControl
     {
         private System.Drawing.Point m_mouseDownlocation;
