@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using AppLib;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,6 +26,18 @@ static class Clips
             string path = Path.Combine(Dir, "notes.txt");
             File.WriteAllText(path, "These are notes, not a video.\n");
             return path;
+        }
+    }
+
+    /// <summary>The duration that Nffmpeg reads, in microseconds.</summary>
+    public static long Duration(string path)
+    {
+        using (Nffmpeg mpeg = new Nffmpeg())
+        {
+            Assert.True(mpeg.OpenInputFile(path) >= 0);
+            long duration = mpeg.GetMediaInfo().duration;
+            mpeg.CloseContext();
+            return duration;
         }
     }
 

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 
 namespace FreeVideoCutter
 {
-    public delegate void DelegateDurationChange(long duration);
-    public delegate void DelegateString(string filename);
-
     public partial class FileDropBox : UserControl
     {
         private delegate void DelegateSetPreviewImage(Image image);
@@ -84,7 +81,7 @@ namespace FreeVideoCutter
             // 720x1280 first gives height 437, so it becomes 105x186.
             int nW, nH;
             nW = (image.Width > 246) ? 246 : image.Width;
-            nH = Convert.ToInt32(246.0 * image.Height / image.Width);
+            nH = Convert.ToInt32((double)nW * image.Height / image.Width);
             if (nH > 186)
             {
                 nH = 186;
@@ -102,6 +99,8 @@ namespace FreeVideoCutter
         private void ProcessFile(string filename)
         {
             this.Filename = filename;
+            // The previous file's preview goes; only a file with video gets a new one.
+            this.ctlPreviewImage.Image = null;
             // The name is shown before probing, so it stays visible when the format is not
             // recognized.
             this.ctlFilename.Text = filename;
