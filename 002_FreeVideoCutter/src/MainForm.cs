@@ -166,23 +166,26 @@ namespace FreeVideoCutter
         {
             if (program == m_program)
             {
-                m_program = null;
-                ctlProgress.Value = 100;
-                lbStatus.Text = "Finished";
-                btnCut.Enabled = true;
-                btnStop.Enabled = false;
+                EndCut(100, "Finished");
             }
         }
 
         private void btnStop_Click(object sender, EventArgs e)
         {
-            // Kills ffmpeg and removes the partial file; its finish event is then ignored.
-            FFmpegProgram program = m_program;
-            m_program = null;
-            program.Stop();
+            // Kills ffmpeg and removes the partial file. Its finish event reaches this thread only
+            // after EndCut, and is then ignored.
+            m_program.Stop();
+            EndCut(0, "Stopped");
+        }
 
-            ctlProgress.Value = 0;
-            lbStatus.Text = "Stopped";
+        /// <summary>
+        /// Forgets the cut and makes the window ready to cut again.
+        /// </summary>
+        private void EndCut(int progress, string status)
+        {
+            m_program = null;
+            ctlProgress.Value = progress;
+            lbStatus.Text = status;
             btnCut.Enabled = true;
             btnStop.Enabled = false;
         }
