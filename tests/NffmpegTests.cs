@@ -1,5 +1,6 @@
 using System.IO;
 using AppLib;
+using msclr.interop;
 using Xunit;
 
 public class NffmpegTests
@@ -37,5 +38,20 @@ public class NffmpegTests
         mpeg.CloseContext();
         mpeg.Dispose();
         mpeg.Dispose();
+    }
+
+    [Fact]
+    public unsafe void DisposingNativeCopiesTwiceFreesThemOnce()
+    {
+        string filename = Clips.Video;
+        marshal_context context = new marshal_context();
+        context.MarshalToNative(&filename);
+        context.Dispose();
+        context.Dispose();
+
+        char* copy;
+        UnicodeStringHolder holder = new UnicodeStringHolder(&copy, filename);
+        holder.Dispose();
+        holder.Dispose();
     }
 }

@@ -37,7 +37,7 @@ namespace msclr.interop
 		private void Destroy()
 		{
 			// Only entries that implement IDisposable are released; other objects in the list are
-			// left untouched.
+			// left untouched. The list is emptied, so a second Dispose releases nothing again.
 			foreach (object _current in _clean_up_list)
 			{
 				IDisposable disposable = _current as IDisposable;
@@ -46,6 +46,7 @@ namespace msclr.interop
 					disposable.Dispose();
 				}
 			}
+			_clean_up_list.Clear();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -158,6 +159,7 @@ namespace msclr.interop
 				if (_ip != IntPtr.Zero)
 				{
 					Marshal.FreeHGlobal(_ip);
+					_ip = IntPtr.Zero;
 				}
 			}
 			else

@@ -1,4 +1,7 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 /// <summary>
 /// The native classes live in libAppLibNative.so (native/AppLibNative.cpp), built in place in the
