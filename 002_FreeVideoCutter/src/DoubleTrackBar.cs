@@ -290,6 +290,7 @@ namespace FreeVideoCutter
             p2 = new Point(this.BarToPixel(m_drag2Value), m_barTop);
             Pen pen = new Pen(Color.YellowGreen, 3);
             g.DrawLine(pen, p1, p2);            
+            pen.Dispose();
         }
 
         private int BarToPixel(int barValue)

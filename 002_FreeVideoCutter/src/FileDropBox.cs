@@ -166,6 +166,7 @@ namespace FreeVideoCutter
             // A negative result from OpenInputFile is treated as failure.
             if (mpeg.OpenInputFile(sourceFilename) < 0)
             {
+                mpeg.Dispose();
                 return null;
             }
 
@@ -188,6 +189,7 @@ namespace FreeVideoCutter
                 ProcessFile(dlg.FileName);
                 FireFileSelected(dlg.FileName);
             }
+            dlg.Dispose();
         }
     }
 }

@@ -125,6 +125,7 @@ namespace FreeVideoCutter
             {
                 StartCut(dlg.FileName);
             }
+            dlg.Dispose();
         }
 
         internal void StartCut(string destFilename)
@@ -152,7 +153,7 @@ namespace FreeVideoCutter
         }
 
         /// <summary>
-        /// The percentage is of the whole source, as FFmpegProgram reports it.
+        /// The percentage is of the cut range, as FFmpegProgram reports it.
         /// </summary>
         private void ShowProgress(FFmpegProgram program, long percentage)
         {

@@ -57,6 +57,9 @@ namespace FreeVideoCutter.Model
 
         void ThreadConvert()
         {
+            // Created before the process, so Stop, which waits on it once it sees the process,
+            // never finds it missing or still set by an earlier run.
+            m_processExitEvent = new ManualResetEvent(false);
             m_convertProcess = new Process();
 
             m_convertProcess.StartInfo.FileName = "ffmpeg.exe";
@@ -73,9 +76,6 @@ namespace FreeVideoCutter.Model
             m_convertProcess.BeginOutputReadLine();
             m_convertProcess.BeginErrorReadLine();
 
-            // Created before WaitForExit so Stop can block until this thread has seen the process
-            // end.
-            m_processExitEvent = new ManualResetEvent(false);
             m_convertProcess.WaitForExit();
             m_processExitEvent.Set();
 
@@ -136,12 +136,13 @@ namespace FreeVideoCutter.Model
             if (matchProgress.Success)
             {
                TimeSpan.TryParse(matchProgress.Groups[1].Value, out timeProgress );
-                // Both must be positive; a zero duration would divide by zero.
-                if (m_duration.Ticks > 0 && timeProgress.Ticks > 0)
+                // All must be positive; a zero length would divide by zero.
+                if (m_duration.Ticks > 0 && m_setting.length > 0 && timeProgress.Ticks > 0)
                 {
-                    // Percentage of the whole source, e.g. 30 s of a 120 s duration gives 25. The
-                    // ticks cancel, so no unit conversion is needed.
-                    long percentage = timeProgress.Ticks * 100 / m_duration.Ticks;
+                    // Percentage of the cut range, since the time counts from the start of the
+                    // output, e.g. 30 s of a 120 s range gives 25. The length is in microseconds,
+                    // ten ticks each.
+                    long percentage = timeProgress.Ticks * 100 / (m_setting.length * 10);
                     FireProgress(percentage);
                 }
             }
