@@ -40,6 +40,11 @@ public class MainFormTests
             Assert.Equal(100, Ui.Find<ProgressBar>(form, "ctlProgress").Value);
             Assert.Equal("Finished", Ui.Find<Label>(form, "lbStatus").Text);
             Assert.InRange(Clips.Duration(dest), 2500000, 3600000);
+
+            // ffmpeg cannot write into a folder that is not there.
+            form.StartCut(Path.Combine(Clips.Dir, "missing", "window.mp4"));
+            Ui.PumpUntil(() => cut.Enabled);
+            Assert.Equal("Failed", Ui.Find<Label>(form, "lbStatus").Text);
         }
     }
 }

@@ -165,9 +165,13 @@ namespace FreeVideoCutter
 
         private void FinishCut(FFmpegProgram program)
         {
-            if (program == m_program)
+            if (program == m_program && program.Succeeded)
             {
                 EndCut(100, "Finished");
+            }
+            else if (program == m_program)
+            {
+                EndCut(0, "Failed");
             }
         }
 

@@ -44,6 +44,14 @@ namespace FreeVideoCutter.Model
         public event DelegateProgress OnProgress;
         public event DelegateFinish OnFinish;
 
+        /// <summary>
+        /// Whether ffmpeg ended without an error; read once OnFinish has been raised.
+        /// </summary>
+        public bool Succeeded
+        {
+            get { return m_convertProcess.ExitCode == 0; }
+        }
+
         public void Start(Setting setting)
         {
             // Reset so a duration from an earlier run cannot produce percentages before the new
