@@ -165,13 +165,16 @@ namespace FreeVideoCutter
 
         private void FinishCut(FFmpegProgram program)
         {
-            if (program == m_program && program.Succeeded)
+            if (program == m_program)
             {
-                EndCut(100, "Finished");
-            }
-            else if (program == m_program)
-            {
-                EndCut(0, "Failed");
+                if (program.Succeeded)
+                {
+                    EndCut(100, "Finished");
+                }
+                else
+                {
+                    EndCut(0, "Failed");
+                }
             }
         }
 
