@@ -85,19 +85,17 @@ namespace msclr.interop
 
 		private unsafe void Destroy()
 		{
-			sbyte* ptr = _ptr;
-			if (ptr != null)
+			if (_ptr != null)
 			{
-				msvcr120.free((void*)ptr);
+				msvcr120.free(_ptr);
 			}
 		}
 
 		private unsafe void FinalizeNative()
 		{
-			sbyte* ptr = _ptr;
-			if (ptr != null)
+			if (_ptr != null)
 			{
-				msvcr120.free((void*)ptr);
+				msvcr120.free(_ptr);
 			}
 		}
 
@@ -105,10 +103,9 @@ namespace msclr.interop
 		{
 			if (disposing)
 			{
-				sbyte* ptr = _ptr;
-				if (ptr != null)
+				if (_ptr != null)
 				{
-					msvcr120.free((void*)ptr);
+					msvcr120.free(_ptr);
 				}
 			}
 			else
@@ -131,9 +128,8 @@ namespace msclr.interop
 		{
 			// The copy is UTF-16 and null-terminated in the global heap, and it must be released
 			// with FreeHGlobal, not the C runtime's free.
-			nint ip = Marshal.StringToHGlobalUni(_from_object);
-			_ip = ip;
-			*_to_object = (char*)((IntPtr)_ip).ToPointer();
+			_ip = Marshal.StringToHGlobalUni(_from_object);
+			*_to_object = (char*)_ip;
 		}
 
 		private void Destroy()
@@ -228,7 +224,7 @@ namespace AppLib
 			// place; 56 bytes must match the size CAppLib expects, or construction writes past the
 			// block.
 			CAppLib* ptr = (CAppLib*)msvcr120.OperatorNew(56u);
-			bool flag = false;
+			bool constructed = false;
 			CAppLib* pappLib;
 			try
 			{
@@ -242,15 +238,15 @@ namespace AppLib
 					// for null before destructing.
 					pappLib = null;
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				// flag stays false only if Construct throws, so the raw block is freed here
+				// constructed stays false only if Construct throws, so the raw block is freed here
 				// instead of leaking; on success ownership passes to m_pappLib.
-				if (!flag)
+				if (!constructed)
 				{
-					msvcr120.OperatorDelete((void*)ptr);
+					msvcr120.OperatorDelete(ptr);
 				}
 			}
 			m_pappLib = pappLib;
@@ -258,15 +254,13 @@ namespace AppLib
 
 		private unsafe void Destroy()
 		{
-			CAppLib* ptr;
 			CAppLib* pappLib = m_pappLib;
 			if (pappLib != null)
 			{
-				ptr = pappLib;
 				// Destruct runs before the block is freed, mirroring placement construction;
 				// freeing first would run the destructor on released memory.
-				CAppLib.Destruct(ptr);
-				msvcr120.OperatorDelete((void*)ptr);
+				CAppLib.Destruct(pappLib);
+				msvcr120.OperatorDelete(pappLib);
 				// Clearing the field makes a second Dispose or finalization a no-op instead of a
 				// double free.
 				m_pappLib = null;
@@ -275,13 +269,11 @@ namespace AppLib
 
 		private unsafe void FinalizeNative()
 		{
-			CAppLib* ptr;
 			CAppLib* pappLib = m_pappLib;
 			if (pappLib != null)
 			{
-				ptr = pappLib;
-				CAppLib.Destruct(ptr);
-				msvcr120.OperatorDelete((void*)ptr);
+				CAppLib.Destruct(pappLib);
+				msvcr120.OperatorDelete(pappLib);
 				m_pappLib = null;
 			}
 		}
@@ -303,14 +295,14 @@ namespace AppLib
 		}
 
 		[SpecialName]
-		protected void raise_AsciiDataEvent(string value0, double value1)
+		protected void raise_AsciiDataEvent(string asciiData, double currentSeconds)
 		{
 			// The handler list is copied to a local so a concurrent remove between the null check
 			// and the call cannot leave a null delegate being invoked.
 			DelegateAsciiData asciiDataEvent = m_asciiDataEvent;
 			if (asciiDataEvent != null)
 			{
-				asciiDataEvent(value0, value1);
+				asciiDataEvent(asciiData, currentSeconds);
 			}
 		}
 
@@ -318,11 +310,11 @@ namespace AppLib
 		{
 			// pdata is read as a null-terminated 8-bit string in the system code page; the native
 			// side must pass a terminated buffer that lives for the duration of this call.
-			string arg = new string(pdata);
+			string asciiData = new string(pdata);
 			DelegateAsciiData asciiDataEvent = m_asciiDataEvent;
 			if (asciiDataEvent != null)
 			{
-				asciiDataEvent(arg, currentSeconds);
+				asciiDataEvent(asciiData, currentSeconds);
 			}
 		}
 
@@ -333,13 +325,11 @@ namespace AppLib
 				FinalizeNative();
 				return;
 			}
-			CAppLib* ptr;
 			CAppLib* pappLib = m_pappLib;
 			if (pappLib != null)
 			{
-				ptr = pappLib;
-				CAppLib.Destruct(ptr);
-				msvcr120.OperatorDelete((void*)ptr);
+				CAppLib.Destruct(pappLib);
+				msvcr120.OperatorDelete(pappLib);
 				m_pappLib = null;
 			}
 		}
@@ -360,7 +350,7 @@ namespace AppLib
 		{
 			// 72 bytes must match the native Cffmpeg layout, as with CAppLib above.
 			Cffmpeg* ptr = (Cffmpeg*)msvcr120.OperatorNew(72u);
-			bool flag = false;
+			bool constructed = false;
 			Cffmpeg* pffmpeg;
 			try
 			{
@@ -372,13 +362,13 @@ namespace AppLib
 				{
 					pffmpeg = null;
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					msvcr120.OperatorDelete((void*)ptr);
+					msvcr120.OperatorDelete(ptr);
 				}
 			}
 			m_pffmpeg = pffmpeg;

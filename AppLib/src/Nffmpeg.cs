@@ -67,7 +67,7 @@ namespace AppLib
 			if (pffmpeg != null)
 			{
 				Cffmpeg.Destruct(pffmpeg);
-				msvcr120.OperatorDelete((void*)pffmpeg);
+				msvcr120.OperatorDelete(pffmpeg);
 				m_pffmpeg = null;
 			}
 		}
