@@ -8,7 +8,7 @@ namespace FreeVideoCutter
 {
     public partial class DoubleTrackBar : UserControl
     {
-        private System.Drawing.Point m_mouseDownlocation;
+        private System.Drawing.Point m_mouseDownLocation;
         /// <summary>
         /// Default scale until MaxValue is set; Value1 and Value2 are expressed against it.
         /// </summary>
@@ -216,7 +216,7 @@ namespace FreeVideoCutter
         {
             // Stored in the marker's own coordinates. Both markers share it, since only one is
             // dragged at a time.
-            m_mouseDownlocation = e.Location;
+            m_mouseDownLocation = e.Location;
         }
 
         private void ctlDrag1_MouseMove(object sender, MouseEventArgs e)
@@ -225,8 +225,8 @@ namespace FreeVideoCutter
             {
                 // The picture box moves with the marker, so e.X minus the grab point is the offset
                 // since the last move. Adding it keeps the grab point under the cursor.
-                int Left = e.X - m_mouseDownlocation.X;
-                int newValue = m_drag1Value + Left;
+                int offset = e.X - m_mouseDownLocation.X;
+                int newValue = m_drag1Value + offset;
                 SetDrag1Pos(newValue);
             }
         }
@@ -247,15 +247,15 @@ namespace FreeVideoCutter
 
         private void ctlDrag2_MouseDown(object sender, MouseEventArgs e)
         {
-            m_mouseDownlocation = e.Location;
+            m_mouseDownLocation = e.Location;
         }
 
         private void ctlDrag2_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                int Left = e.X - m_mouseDownlocation.X;
-                int newValue = m_drag2Value + Left;
+                int offset = e.X - m_mouseDownLocation.X;
+                int newValue = m_drag2Value + offset;
                 SetDrag2Pos(newValue);
             }
         }
