@@ -70,10 +70,7 @@ namespace FreeVideoCutter
         {
             if (this.InvokeRequired)
             {
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new DelegateSetPreviewImage(SetPreviewImage), new object[] { image });
-                }
+                this.Invoke(new DelegateSetPreviewImage(SetPreviewImage), new object[] { image });
                 return;
             }
 
@@ -115,7 +112,7 @@ namespace FreeVideoCutter
 
             // The duration is in microseconds, so 90,500,000 shows as 90.5 seconds, with the
             // current culture's decimal separator.
-            this.ctlDuration.Text = string.Format("Duration: {0} seconds", mediaInfo.duration / 1000000.0);
+            this.ctlDuration.Text = string.Format("Duration: {0} seconds", (double)mediaInfo.duration / ProjectCommon.c_timebase);
             this.FileDuration = mediaInfo.duration;
 
             if (OnDurationChange != null)

@@ -8,7 +8,7 @@ namespace FreeVideoCutter
         /// <summary>
         /// Internal time values are in microseconds: one second is 1,000,000.
         /// </summary>
-        const long c_timebase = 1000 * 1000;
+        internal const long c_timebase = 1000 * 1000;
 
         /// <summary>
         /// Example: 3,723,500,000 gives 01:02:03.500. Hours above 23 are dropped because Days is
@@ -16,7 +16,7 @@ namespace FreeVideoCutter
         /// </summary>
         public static string FormatTime(long value)
         {
-            double seconds = (double)(1 * value) / c_timebase;
+            double seconds = (double)value / c_timebase;
             TimeSpan timespan = TimeSpan.FromSeconds(seconds);
 
             string timeString = string.Format("{0:00}:{1:00}:{2:00}.{3:000}",
@@ -41,11 +41,11 @@ namespace FreeVideoCutter
                 int hour = int.Parse(match.Groups[1].Value);
                 int minute = int.Parse(match.Groups[2].Value);
                 int second = int.Parse(match.Groups[3].Value);
-                int millsecond = int.Parse(match.Groups[4].Value);
+                int millisecond = int.Parse(match.Groups[4].Value);
 
                 // Out-of-range fields such as 99 minutes roll over into larger units instead of
                 // failing.
-                TimeSpan timeSpan = new TimeSpan(0, hour, minute, second, millsecond);
+                TimeSpan timeSpan = new TimeSpan(0, hour, minute, second, millisecond);
 
                 // TimeSpan ticks are 100 ns, so dividing by 10 gives microseconds, matching
                 // c_timebase.

@@ -56,7 +56,7 @@ namespace FreeVideoCutter.Model
         {
             // Reset so a duration from an earlier run cannot produce percentages before the new
             // banner line arrives.
-            m_duration = TimeSpan.FromTicks(0);
+            m_duration = TimeSpan.Zero;
             m_setting = setting;
             Thread t = new Thread(ThreadConvert);
             t.Start();
@@ -139,7 +139,7 @@ namespace FreeVideoCutter.Model
                 TimeSpan.TryParse(durationString, out m_duration);
             }
 
-            TimeSpan timeProgress = TimeSpan.FromTicks(0);
+            TimeSpan timeProgress = TimeSpan.Zero;
             Match matchProgress = m_progressRegex.Match(e.Data);
             if (matchProgress.Success)
             {
